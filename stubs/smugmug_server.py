@@ -51,10 +51,11 @@ class SmugMug:
             raise Fault(5, "no such album")
         return album
 
-    def image(self, image_id):
-        if image_id not in self.images:
+    def image(self, image_id, key=None):
+        image = self.images.get(image_id)
+        if image is None or key is not None and image["ImageKey"] != key:
             raise Fault(5, "no such image")
-        return self.images[image_id]
+        return image
 
     def new_id(self):
         self.next_id += 1
@@ -146,10 +147,7 @@ class SmugMug:
 
     def images_getInfo(self, sid, image_id, key):
         self.check(sid)
-        image = self.image(image_id)
-        if image["ImageKey"] != key:
-            raise Fault(5, "no such image")
-        return {"Image": self.heavy(image)}
+        return {"Image": self.heavy(self.image(image_id, key))}
 
     def images_getURLs(self, sid, album_id, key):
         self.check(sid)
