@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using PhotoLibrary;
+using PhotoLibrary.Exif;
 using PhotoLibrary.Util;
 using Xunit;
 
@@ -71,5 +72,13 @@ public class PhotoLibraryTests
         Assert.ThrowsAny<Exception>(() => FastImageGdiPlus.FastFromFile(path));
         Assert.ThrowsAny<Exception>(() => new ImageFast(path));
         File.Delete(path);
+    }
+
+    [Fact]
+    public void ExifEnumsNameTheStandardTagValues()
+    {
+        Assert.Equal("DistantView", Enum.GetName(typeof(SubjectDistanceRangeOptions), (short)3));
+        Assert.Equal("FlashDidNotFireAutoMode", Enum.GetName(typeof(FlashStatusOptions), (short)24));
+        Assert.Equal("DirectlyPhotographedImage", Enum.GetName(typeof(SceneTypeOptions), (short)1));
     }
 }

@@ -30,6 +30,8 @@ namespace PhotoLibrary
                 g.FillRectangle(blackBrush, x, y, width, height);
                 g.FillRectangle(whiteBrush, x + borderLength, y + borderLength, width - (borderLength * 2), height - (borderLength * 2));
                 g.DrawImage(image, paddingLength + borderLength, paddingLength + borderLength, width - ((paddingLength * 2) + (borderLength * 2)), height - ((paddingLength * 2) + (borderLength * 2)));
+                blackBrush.Dispose();
+                whiteBrush.Dispose();
             }
 
             return bitmapImage;
@@ -104,6 +106,11 @@ namespace PhotoLibrary
                 // The image is drawn at its original size in the top-left; the tiles only fill the
                 // added bands.
                 g.DrawImage(image, x, 0, width - Right.Width, height - Bottom.Height);
+                BottomLeft.Dispose();
+                Bottom.Dispose();
+                BottomRight.Dispose();
+                TopRight.Dispose();
+                Right.Dispose();
             }
 
             return bitmapImage;
@@ -155,6 +162,7 @@ namespace PhotoLibrary
                 {
                     SolidBrush solidShadow = new SolidBrush(BackColor);
                     g.FillRectangle(solidShadow, 0, 0, Width, Height);
+                    solidShadow.Dispose();
                 }
                 else
                 {
@@ -186,6 +194,7 @@ namespace PhotoLibrary
                         shadowBrush.Blend = shadowBlendScaleLinear;
 
                         g.FillRectangle(shadowBrush, 0, 0, Width, Height);
+                        shadowBrush.Dispose();
                     }
                     else
                     {
@@ -219,14 +228,19 @@ namespace PhotoLibrary
                         shadowBrush.Blend = shadowBlendScaleRadial;
                         // The path brush leaves the far corner outside the ellipse unpainted, so
                         // the background fill goes first.
-                        g.FillRectangle(new SolidBrush(BackColor), 0, 0, Width, Height);
+                        using (SolidBrush backBrush = new SolidBrush(BackColor))
+                            g.FillRectangle(backBrush, 0, 0, Width, Height);
                         g.FillRectangle(shadowBrush, 0, 0, Width, Height);
+                        shadowBrush.Dispose();
+                        myGradientPath.Dispose();
                     }
 
                 }
+                g.Dispose();
                 // The stream is left open because the returned Bitmap is read from it and needs it
-                // for its lifetime.
+                // for its lifetime; it holds only managed memory, freed with the Bitmap.
                 shadow.Save(stream, ImageFormat.Bmp);
+                shadow.Dispose();
                 return new Bitmap(stream);
             }
         }

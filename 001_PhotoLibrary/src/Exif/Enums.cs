@@ -119,7 +119,7 @@ namespace PhotoLibrary.Exif
         /// <summary>
         /// A directly photographed image
         /// </summary>
-        DirectlyPhotographedImage = 3,
+        DirectlyPhotographedImage = 1,
         /// <summary>
         /// reserved
         /// </summary>
@@ -244,47 +244,47 @@ namespace PhotoLibrary.Exif
         /// <summary>
         /// flash fired, compulsory flash mode, return light detected
         /// </summary>
-        FlashFiredCompulsoryFlashModeReturnLightDetected = 13,
+        FlashFiredCompulsoryFlashModeReturnLightDetected = 15,
         /// <summary>
         /// flash did not fire, compulsory flash mode
         /// </summary>
-        FlashDidNotFireCompulsoryFlashMode = 15,
+        FlashDidNotFireCompulsoryFlashMode = 16,
         /// <summary>
         /// flash did not fire, auto mode
         /// </summary>
-        FlashDidNotFireAutoMode = 16,
+        FlashDidNotFireAutoMode = 24,
         /// <summary>
         /// flash fired, auto mode
         /// </summary>
-        FlashFiredAutoMode = 24,
+        FlashFiredAutoMode = 25,
         /// <summary>
         /// No flash function
         /// </summary>
-        NoFlashFunction = 31,
+        NoFlashFunction = 32,
         /// <summary>
         /// flash fired, auto mode, return light not detected
         /// </summary>
-        FlashFiredAutoModeReturnLightNotDetected = 25,
+        FlashFiredAutoModeReturnLightNotDetected = 29,
         /// <summary>
         /// flash fired, auto mode, return light detected
         /// </summary>
-        FlashFiredAutoModeReturLightDetected = 29,
+        FlashFiredAutoModeReturLightDetected = 31,
         /// <summary>
         /// flash fired, red-eye reduction mode
         /// </summary>
-        FlashFiredRedEyeReductionMode = 32,
+        FlashFiredRedEyeReductionMode = 65,
         /// <summary>
         /// flash fired, red-eye reduction mode, return light not detected
         /// </summary>
-        FlashFiredRedEyeReductionModeReturnLightNotDetected = 65,
+        FlashFiredRedEyeReductionModeReturnLightNotDetected = 69,
         /// <summary>
         /// flash fired, red-eye reduction mode, return light detected
         /// </summary>
-        FlashFiredRedEyeReductionModeReturnLightDetected = 69,
+        FlashFiredRedEyeReductionModeReturnLightDetected = 71,
         /// <summary>
         /// flash fired, compulsory flash mode, red-eye reduction mode
         /// </summary>
-        FlashFiredCompulsoryFlashModeRedEyeReductionMode = 71,
+        FlashFiredCompulsoryFlashModeRedEyeReductionMode = 73,
         /// <summary>
         /// flash fired, compulsory flash mode, red-eye reduction mode, return light not detected
         /// </summary>
@@ -327,11 +327,11 @@ namespace PhotoLibrary.Exif
         /// <summary>
         /// Distant view
         /// </summary>
-        DistantView = 2,
+        DistantView = 3,
         /// <summary>
         /// reserved
         /// </summary>
-        reserved = 3
+        reserved = 4
     }
 
     /// <summary>
