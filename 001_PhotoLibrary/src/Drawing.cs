@@ -13,25 +13,22 @@ namespace PhotoLibrary
         /// </summary>
         public static Image GetImageWithBorder(Image image, int borderLength, Color borderColor, int paddingLength, Color paddingColor)
         {
-            int newWidht = image.Width + borderLength * 2 + paddingLength * 2;
+            int newWidth = image.Width + borderLength * 2 + paddingLength * 2;
             int newHeight = image.Height + borderLength * 2 + paddingLength * 2;
-            Bitmap bitmapImage = new Bitmap(newWidht, newHeight);
+            Bitmap bitmapImage = new Bitmap(newWidth, newHeight);
             using (Graphics g = Graphics.FromImage(bitmapImage))
             {
-                int x = 0, y = 0;
-                int width = newWidht;
-                int height = newHeight;
-                SolidBrush blackBrush = new SolidBrush(borderColor);
-                SolidBrush whiteBrush = new SolidBrush(paddingColor);
+                SolidBrush borderBrush = new SolidBrush(borderColor);
+                SolidBrush paddingBrush = new SolidBrush(paddingColor);
 
                 // The paint order matters. The border colour fills everything, the padding covers
                 // all but a border-wide frame, and the image then covers all but the padding at
                 // its own size.
-                g.FillRectangle(blackBrush, x, y, width, height);
-                g.FillRectangle(whiteBrush, x + borderLength, y + borderLength, width - (borderLength * 2), height - (borderLength * 2));
-                g.DrawImage(image, paddingLength + borderLength, paddingLength + borderLength, width - ((paddingLength * 2) + (borderLength * 2)), height - ((paddingLength * 2) + (borderLength * 2)));
-                blackBrush.Dispose();
-                whiteBrush.Dispose();
+                g.FillRectangle(borderBrush, 0, 0, newWidth, newHeight);
+                g.FillRectangle(paddingBrush, borderLength, borderLength, newWidth - (borderLength * 2), newHeight - (borderLength * 2));
+                g.DrawImage(image, paddingLength + borderLength, paddingLength + borderLength, newWidth - ((paddingLength * 2) + (borderLength * 2)), newHeight - ((paddingLength * 2) + (borderLength * 2)));
+                borderBrush.Dispose();
+                paddingBrush.Dispose();
             }
 
             return bitmapImage;
@@ -50,15 +47,12 @@ namespace PhotoLibrary
             Color backgroundColor
             )
         {
-            int newWidht = image.Width + dropshadowLength;
+            int newWidth = image.Width + dropshadowLength;
             int newHeight = image.Height + dropshadowLength;
-            Bitmap bitmapImage = new Bitmap(newWidht, newHeight);
+            Bitmap bitmapImage = new Bitmap(newWidth, newHeight);
             using (Graphics g = Graphics.FromImage(bitmapImage))
             {
-                int x = 0;
                 int y = newHeight - dropshadowLength;
-                int width = newWidht;
-                int height = newHeight;
 
                 Bitmap BottomLeft = DrawingHelpers.CreateShadowImage(
                     ShadowImageType.BottomLeft,
@@ -72,7 +66,7 @@ namespace PhotoLibrary
                 // size is zero or less and the Bitmap constructor throws.
                 Bitmap Bottom = DrawingHelpers.CreateShadowImage(
                     ShadowImageType.Bottom,
-                     width - BottomLeft.Width * 2,
+                     newWidth - BottomLeft.Width * 2,
                     dropshadowLength,
                     drowshadowColor,
                     backgroundColor);
@@ -94,18 +88,18 @@ namespace PhotoLibrary
                 Bitmap Right = DrawingHelpers.CreateShadowImage(
                     ShadowImageType.Right,
                     dropshadowLength,
-                    height - TopRight.Height - BottomRight.Height,
+                    newHeight - TopRight.Height - BottomRight.Height,
                     drowshadowColor,
                     backgroundColor);
 
-                g.DrawImage(BottomLeft, x, y, BottomLeft.Width, BottomLeft.Height);
+                g.DrawImage(BottomLeft, 0, y, BottomLeft.Width, BottomLeft.Height);
                 g.DrawImage(Bottom, BottomLeft.Width, y, Bottom.Width, Bottom.Height);
                 g.DrawImage(BottomRight, BottomLeft.Width + Bottom.Width, y, BottomRight.Width, BottomRight.Height);
-                g.DrawImage(TopRight, width - dropshadowLength, 0, TopRight.Width, TopRight.Height);
-                g.DrawImage(Right, width - dropshadowLength, TopRight.Height, Right.Width, Right.Height);
+                g.DrawImage(TopRight, newWidth - dropshadowLength, 0, TopRight.Width, TopRight.Height);
+                g.DrawImage(Right, newWidth - dropshadowLength, TopRight.Height, Right.Width, Right.Height);
                 // The image is drawn at its original size in the top-left; the tiles only fill the
                 // added bands.
-                g.DrawImage(image, x, 0, width - Right.Width, height - Bottom.Height);
+                g.DrawImage(image, 0, 0, newWidth - Right.Width, newHeight - Bottom.Height);
                 BottomLeft.Dispose();
                 Bottom.Dispose();
                 BottomRight.Dispose();
@@ -177,16 +171,16 @@ namespace PhotoLibrary
                         switch (imageType)
                         {
                             case ShadowImageType.Top:
-                                angle = 0 + 270;
+                                angle = 270;
                                 break;
                             case ShadowImageType.Right:
-                                angle = 0 + 0;
+                                angle = 0;
                                 break;
                             case ShadowImageType.Bottom:
-                                angle = 0 + 90;
+                                angle = 90;
                                 break;
                             case ShadowImageType.Left:
-                                angle = 0 + 180;
+                                angle = 180;
                                 break;
                         }
                         LinearGradientBrush shadowBrush = new LinearGradientBrush(
@@ -199,11 +193,11 @@ namespace PhotoLibrary
                     else
                     {
                         //PathGradient
-                        System.Drawing.Drawing2D.GraphicsPath myGradientPath = new System.Drawing.Drawing2D.GraphicsPath();
+                        GraphicsPath myGradientPath = new GraphicsPath();
                         // The ellipse is twice the tile size and centred on (Width, Height), so
                         // one quarter of it covers the tile.
                         myGradientPath.AddEllipse(0, 0, Width * 2, Height * 2);
-                        System.Drawing.Drawing2D.PathGradientBrush shadowBrush = new System.Drawing.Drawing2D.PathGradientBrush(myGradientPath);
+                        PathGradientBrush shadowBrush = new PathGradientBrush(myGradientPath);
 
                         shadowBrush.CenterColor = ShadowColor;
                         Color[] colors = { BackColor };
@@ -213,18 +207,18 @@ namespace PhotoLibrary
                         // BottomLeft. Other types keep it at (Width,Height).
                         if (imageType == ShadowImageType.BottomRight)
                         {
-                            shadowBrush.TranslateTransform((float)-Width, (float)-Height);
+                            shadowBrush.TranslateTransform(-Width, -Height);
                         }
                         else if (imageType == ShadowImageType.TopRight)
                         {
-                            shadowBrush.TranslateTransform((float)-Width, 0);
+                            shadowBrush.TranslateTransform(-Width, 0);
                         }
                         else if (imageType == ShadowImageType.BottomLeft)
                         {
-                            shadowBrush.TranslateTransform(0, (float)-Height);
+                            shadowBrush.TranslateTransform(0, -Height);
                         }
 
-                        shadowBrush.CenterPoint = new PointF((float)Width, (float)Height);
+                        shadowBrush.CenterPoint = new PointF(Width, Height);
                         shadowBrush.Blend = shadowBlendScaleRadial;
                         // The path brush leaves the far corner outside the ellipse unpainted, so
                         // the background fill goes first.
